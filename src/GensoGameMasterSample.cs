@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GensoGameMasterSample : MonoBehaviour
+{
+    public GameObject OneBIGrect;
+}
