@@ -1,5 +1,4 @@
 // Small working replacement for DOTween (DG.Tweening), which no registry reached here serves: only the members HelpAndCredit calls.
-// A tween moves one coordinate of a Transform's localPosition; the "[DOTween]" object's Update advances every tween once a frame.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -14,7 +13,6 @@ namespace DG.Tweening
 
     public enum LoopType
     {
-        Restart,
         Yoyo
     }
 
@@ -28,7 +26,6 @@ namespace DG.Tweening
         private float elapsed;
         private Ease ease;
         private int loops = 1;
-        private LoopType loopType;
 
         internal Tweener(Component target, Func<float> getter, Action<float> setter, float endValue, float duration)
         {
@@ -45,11 +42,10 @@ namespace DG.Tweening
             return this;
         }
 
-        // loops -1: for ever
+        // loops -1: for ever; each second loop goes back
         public Tweener SetLoops(int loops, LoopType loopType)
         {
             this.loops = loops;
-            this.loopType = loopType;
             return this;
         }
 
@@ -61,7 +57,7 @@ namespace DG.Tweening
             bool done = loops >= 0 && elapsed >= duration * loops;
             int loop = done ? loops - 1 : (int)(elapsed / duration);
             float t = done ? 1 : elapsed / duration - loop;
-            if (loopType == LoopType.Yoyo && loop % 2 == 1)
+            if (loop % 2 == 1)
             {
                 t = 1 - t;
             }
@@ -76,7 +72,7 @@ namespace DG.Tweening
         private static DOTweenComponent instance;
         private readonly List<Tweener> tweens = new List<Tweener>();
 
-        // The tweens of the scene now running; a new scene gets a new "[DOTween]" object.
+        // The tweens of this scene, advanced once a frame by its "[DOTween]" object; a new scene gets a new one.
         internal static List<Tweener> Tweens
         {
             get
