@@ -22,8 +22,8 @@ public class HelpAndCredit : MonoBehaviour
     public void HelpOpen()
     {
         help_image.SetActive(true);
-        help_image.transform.Find("Old_page/Text").DOLocalMoveX((float)-20, 0.7f).SetEase(Ease.InExpo).SetLoops(-1, LoopType.Yoyo);
-        help_image.transform.Find("Next_page/Text").DOLocalMoveX((float)20, 0.7f).SetEase(Ease.InExpo).SetLoops(-1, LoopType.Yoyo);
+        help_image.transform.Find("Old_page/Text").DOLocalMoveX(-20, 0.7f).SetEase(Ease.InExpo).SetLoops(-1, LoopType.Yoyo);
+        help_image.transform.Find("Next_page/Text").DOLocalMoveX(20, 0.7f).SetEase(Ease.InExpo).SetLoops(-1, LoopType.Yoyo);
         help_image.transform.Find("Home").DOLocalMoveY(-580f, 0.5f);
     }
     public void HelpDo(int n)//n==1ならNext,n==-1ならOld,n==0なら終了
@@ -58,7 +58,7 @@ public class HelpAndCredit : MonoBehaviour
     public void CreditOpen()
     {
         credit_page.SetActive(true);
-        credit_page.transform.Find("Home").transform.DOLocalMoveX((float)500, (float)1);
+        credit_page.transform.Find("Home").transform.DOLocalMoveX(500, 1);
         Beaker.SetActive(false);
         Triangle.SetActive(false);
     }
@@ -72,7 +72,7 @@ public class HelpAndCredit : MonoBehaviour
     public void InfoOpen()
     {
         info_page.SetActive(true);
-        info_page.transform.Find("Home").transform.DOLocalMoveX((float)500, (float)1);
+        info_page.transform.Find("Home").transform.DOLocalMoveX(500, 1);
         Beaker.SetActive(false);
         Triangle.SetActive(false);
     }
@@ -87,7 +87,7 @@ public class HelpAndCredit : MonoBehaviour
     public void SousaOpen()
     {
         sousa_page.SetActive(true);
-        sousa_page.transform.Find("Home").transform.DOLocalMoveX((float)500, (float)1);
+        sousa_page.transform.Find("Home").transform.DOLocalMoveX(500, 1);
         Beaker.SetActive(false);
         Triangle.SetActive(false);
     }
@@ -103,7 +103,7 @@ public class HelpAndCredit : MonoBehaviour
     public void KouryakuOpen()
     {
         kouryaku_page.SetActive(true);
-        kouryaku_page.transform.Find("Home").transform.DOLocalMoveX((float)500, (float)1);
+        kouryaku_page.transform.Find("Home").transform.DOLocalMoveX(500, 1);
         Beaker.SetActive(false);
         Triangle.SetActive(false);
     }
@@ -118,7 +118,7 @@ public class HelpAndCredit : MonoBehaviour
     public void CardOpen()
     {
         card_page.SetActive(true);
-        card_page.transform.Find("Home").transform.DOLocalMoveX((float)500, (float)1);
+        card_page.transform.Find("Home").transform.DOLocalMoveX(500, 1);
         Beaker.SetActive(false);
         Triangle.SetActive(false);
     }
@@ -134,7 +134,7 @@ public class HelpAndCredit : MonoBehaviour
     public void YakuOpen()
     {
         yakuitiran_image.SetActive(true);
-        yakuitiran_image.transform.Find("Home").transform.DOLocalMoveX((float)553, (float)1);
+        yakuitiran_image.transform.Find("Home").transform.DOLocalMoveX(553, 1);
         Beaker.SetActive(false);
         Triangle.SetActive(false);
     }
@@ -149,8 +149,8 @@ public class HelpAndCredit : MonoBehaviour
     {
         yaku[0].SetActive(true);
         yakuitiran_image.SetActive(false);
-        yaku[0].transform.Find("Home").transform.DOLocalMoveX((float)553, (float)1);
-        yaku[0].transform.Find("BACK").transform.DOLocalMoveX((float)553, (float)1);
+        yaku[0].transform.Find("Home").transform.DOLocalMoveX(553, 1);
+        yaku[0].transform.Find("BACK").transform.DOLocalMoveX(553, 1);
     }
     public void Yaku1Close()
     {
@@ -163,8 +163,8 @@ public class HelpAndCredit : MonoBehaviour
     {
         yaku[1].SetActive(true);
         yakuitiran_image.SetActive(false);
-        yaku[1].transform.Find("Home").transform.DOLocalMoveX((float)553, (float)1);
-        yaku[1].transform.Find("BACK").transform.DOLocalMoveX((float)553, (float)1);
+        yaku[1].transform.Find("Home").transform.DOLocalMoveX(553, 1);
+        yaku[1].transform.Find("BACK").transform.DOLocalMoveX(553, 1);
     }
     public void Yaku2Close()
     {
@@ -177,8 +177,8 @@ public class HelpAndCredit : MonoBehaviour
     {
         yaku[2].SetActive(true);
         yakuitiran_image.SetActive(false);
-        yaku[2].transform.Find("Home").transform.DOLocalMoveX((float)553, (float)1);
-        yaku[2].transform.Find("BACK").transform.DOLocalMoveX((float)553, (float)1);
+        yaku[2].transform.Find("Home").transform.DOLocalMoveX(553, 1);
+        yaku[2].transform.Find("BACK").transform.DOLocalMoveX(553, 1);
     }
     public void Yaku3Close()
     {
@@ -191,8 +191,8 @@ public class HelpAndCredit : MonoBehaviour
     {
         yaku[3].SetActive(true);
         yakuitiran_image.SetActive(false);
-        yaku[3].transform.Find("Home").transform.DOLocalMoveX((float)553, (float)1);
-        yaku[3].transform.Find("BACK").transform.DOLocalMoveX((float)553, (float)1);
+        yaku[3].transform.Find("Home").transform.DOLocalMoveX(553, 1);
+        yaku[3].transform.Find("BACK").transform.DOLocalMoveX(553, 1);
     }
     public void Yaku4Close()
     {
@@ -205,8 +205,8 @@ public class HelpAndCredit : MonoBehaviour
     {
         yaku[4].SetActive(true);
         yakuitiran_image.SetActive(false);
-        yaku[4].transform.Find("Home").transform.DOLocalMoveX((float)553, (float)1);
-        yaku[4].transform.Find("BACK").transform.DOLocalMoveX((float)553, (float)1);
+        yaku[4].transform.Find("Home").transform.DOLocalMoveX(553, 1);
+        yaku[4].transform.Find("BACK").transform.DOLocalMoveX(553, 1);
     }
     public void Yaku5Close()
     {
@@ -273,7 +273,7 @@ public class HelpAndCredit : MonoBehaviour
     public void videoopen()
     {
         video_image.SetActive(true);
-        video_image.transform.Find("Home").transform.DOLocalMoveX((float)500, (float)1);
+        video_image.transform.Find("Home").transform.DOLocalMoveX(500, 1);
         Beaker.SetActive(false);
         Triangle.SetActive(false);
     }
